@@ -116,7 +116,9 @@ namespace Example
 			GameObject settings = Obj("SettingsPopup", canvas, false);
 			GameObject[] status = { Obj("Image_On", settings), Obj("Image_Off", settings, false) };
 
-			CtrDeviceMain main = Obj("CtrDeviceMain").AddComponent<CtrDeviceMain>();
+			GameObject mainObject = Obj("CtrDeviceMain");
+			mainObject.AddComponent<Image>();
+			CtrDeviceMain main = mainObject.AddComponent<CtrDeviceMain>();
 			main.mCamera = camera.GetComponent<Camera>();
 			main.obj_SideNavigationMenu = sideMenu;
 			main.obj_BackgroundforSideMenu = sideBackground;
@@ -278,6 +280,7 @@ namespace Example
 			player.webGLDisplay.AddComponent<MeshRenderer>();
 			player.EMTVideoDisplay = Obj("EMTVideoDisplay", player.gameObject);
 			player.mediaPlayer = player.EMTVideoDisplay.AddComponent<MediaPlayerCtrl>();
+			player.mediaPlayer.m_bAutoPlay = false;
 		}
 	}
 }

@@ -60,6 +60,9 @@ namespace Stubs
 			return item == null ? 0 : (int)item["duration"] * 1000;
 		}
 
+		/// <summary>The views counted for an item so far.</summary>
+		public int Views(string seq) { return viewCounts.TryGetValue(seq, out int n) ? n : 0; }
+
 		private IEnumerable<JsonNode> Items(string key) { return data[key].AsArray(); }
 
 		private async Task Serve()

@@ -46,6 +46,7 @@ public class MediaPlayerCtrl : MonoBehaviour
 
 	public string m_strFileName;
 	public bool m_bLoop;
+	public bool m_bAutoPlay = true;
 	public float volume = 1;
 	public string loaded;
 	public event VideoFirstFrameReady OnVideoFirstFrameReady;
@@ -64,6 +65,7 @@ public class MediaPlayerCtrl : MonoBehaviour
 		state = string.IsNullOrEmpty(strFileName) ? MEDIAPLAYER_STATE.ERROR : MEDIAPLAYER_STATE.READY;
 		position = 0;
 		Debug.Log("MediaPlayerCtrl.Load " + strFileName);
+		if (m_bAutoPlay) { Play(); }
 	}
 
 	public void Play()
