@@ -39,5 +39,6 @@ public class CtrTwoDimensionManager : MonoBehaviour {
 	}
 
 	public void changeVRtoDevice(){
+		GvrViewer.Instance.VRModeEnabled = false;
 	}
 }

@@ -121,7 +121,7 @@ public class CtrVideoManager : MonoBehaviour {
 		scrMedia.UnLoad ();
 		//화질 변경 후 로딩
 		scrMedia.Load(YoutubeVideo.Instance.RequestVideo(
-			"https://www.youtube.com/watch?v=z2NNwAlAJec", 360));
+			CtrVRMain.accessNativeVideoLink, 360));
 	}
 
 	private void OnFirstFrameReady() {
