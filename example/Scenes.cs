@@ -69,6 +69,15 @@ namespace Example
 			return Obj("Selected", item, false);
 		}
 
+		/// <summary>The camera point with its touch rotation, and the head under it.</summary>
+		private static GameObject CameraRig()
+		{
+			GameObject cameraPoint = Obj("CameraViewPoint");
+			cameraPoint.AddComponent<RotateWithTouchController>();
+			Obj("GvrHead", cameraPoint).AddComponent<GvrHead>();
+			return cameraPoint;
+		}
+
 		private static void DeviceMain()
 		{
 			GameObject camera = Obj("Main Camera");
@@ -169,10 +178,8 @@ namespace Example
 
 		private static void VRMain()
 		{
-			GameObject cameraPoint = Obj("CameraViewPoint");
-			cameraPoint.AddComponent<RotateWithTouchController>();
-			GameObject head = Obj("GvrHead", cameraPoint);
-			head.AddComponent<GvrHead>();
+			GameObject cameraPoint = CameraRig();
+			GameObject head = cameraPoint.transform.Find("GvrHead").gameObject;
 			GameObject reticle = Obj("Reticle", head);
 			GameObject background = Obj("Background");
 			GameObject group = Obj("CanvasGroup");
@@ -227,10 +234,8 @@ namespace Example
 		/// <summary>The camera, settings canvas and sphere that CtrVRDimensionManager drives.</summary>
 		private static GameObject DimensionManager()
 		{
-			GameObject cameraPoint = Obj("CameraViewPoint");
-			cameraPoint.AddComponent<RotateWithTouchController>();
-			GameObject head = Obj("GvrHead", cameraPoint);
-			head.AddComponent<GvrHead>();
+			GameObject cameraPoint = CameraRig();
+			GameObject head = cameraPoint.transform.Find("GvrHead").gameObject;
 			GameObject settings = Obj("CanvasSettings");
 			settings.AddComponent<Canvas>();
 			settings.transform.localPosition = new Vector3(0, 1, 3);
