@@ -57,8 +57,8 @@ namespace Stubs
 
 		public static void LoadScene(string name)
 		{
-			foreach (GameObject go in objects.Where(o => !o.keepOnLoad && !RootOf(o).keepOnLoad)) { go.destroyed = true; }
-			objects.RemoveAll(o => o.destroyed);
+			foreach (GameObject go in objects) { go.destroyed = true; }
+			objects.Clear();
 			routines.RemoveAll(r => r.owner.gameObject.destroyed);
 			SceneName = name;
 			building = true;
@@ -222,12 +222,6 @@ namespace Stubs
 			{
 				foreach (GameObject g in Tree(child.gameObject)) { yield return g; }
 			}
-		}
-
-		private static GameObject RootOf(GameObject go)
-		{
-			while (go.transform.parent != null) { go = go.transform.parent.gameObject; }
-			return go;
 		}
 	}
 }

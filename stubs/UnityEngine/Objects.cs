@@ -17,12 +17,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.DestroyAtEndOfFrame(obj); }
 
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go != null) { go.keepOnLoad = true; }
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			if (original is GameObject go) { return go.Clone(null) as T; }
@@ -36,7 +30,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		public bool activeSelf { get; private set; } = true;
-		internal bool keepOnLoad;
 		internal bool isPrefab;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
@@ -248,8 +241,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public void SetParent(Transform p) { parent = p; }
 
 		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
 		{

@@ -72,7 +72,7 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -80,7 +80,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxPlayer }
+	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor }
 
 	public static class Application
 	{
