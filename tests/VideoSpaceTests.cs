@@ -13,10 +13,9 @@ namespace Tests
 		private static MediaPlayerCtrl Player(string name) { return Get<MediaPlayerCtrl>(name); }
 
 		/// <summary>From 01_VRMain: picks the second 360 item and plays it.</summary>
-		private static void Play360(params string[] prefs)
+		private static void Play360(string appMain = "")
 		{
-			Load("01_VRMain", prefs);
-			PlayerPrefs.SetString("SelectedCategory", "360Contents");
+			Load("01_VRMain", "SelectedCategory", "360Contents", "AppMain", appMain);
 			Until(() => Active("Content02") && Get<CtrEachContentsInfo>("Content02").contents_Seq == "102");
 			Tap("Content02 btn_Selected360Item_InVRSpace");
 			Tap("CtrVRMain btn_3DVideo");
@@ -27,7 +26,7 @@ namespace Tests
 		[Fact]
 		public void S1_Space360_PlaysChosenLinkShowsTotalTimeAndGoesBack()
 		{
-			Play360("AppMain", "360Main");
+			Play360("360Main");
 			Assert.Equal(Stream720, Player("Video360").loaded);
 			Assert.Equal("2 : 42", TextOf("Text_EntireTime"));
 			Assert.True(Active("Reticle") && Get<GvrHead>("GvrHead").trackRotation);
