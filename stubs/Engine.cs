@@ -45,9 +45,7 @@ namespace Stubs
 		/// <summary>Clears every object, coroutine, tween and pref (a new app start).</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects) { go.destroyed = true; }
-			objects.Clear();
-			routines.Clear();
+			DestroyAll();
 			toDestroy.Clear();
 			pendingScene = null;
 			QuitRequested = false;
@@ -57,9 +55,7 @@ namespace Stubs
 
 		public static void LoadScene(string name)
 		{
-			foreach (GameObject go in objects) { go.destroyed = true; }
-			objects.Clear();
-			routines.RemoveAll(r => r.owner.gameObject.destroyed);
+			DestroyAll();
 			SceneName = name;
 			building = true;
 			try
@@ -99,6 +95,13 @@ namespace Stubs
 				pendingScene = null;
 				LoadScene(name);
 			}
+		}
+
+		private static void DestroyAll()
+		{
+			foreach (GameObject go in objects) { go.destroyed = true; }
+			objects.Clear();
+			routines.Clear();
 		}
 
 		internal static void RequestScene(string name) { pendingScene = name; }

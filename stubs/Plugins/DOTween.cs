@@ -36,7 +36,7 @@ namespace DG.Tweening
 		{
 			foreach (Tween t in tweens.ToArray())
 			{
-				if (t.target.destroyed || t.target.gameObject.destroyed)
+				if (t.target.gameObject.destroyed)
 				{
 					tweens.Remove(t);
 					continue;
