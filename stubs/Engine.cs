@@ -199,23 +199,17 @@ namespace Stubs
 			}
 		}
 
+		/// <summary>The scripts destroy only GameObjects: the object, its children and their components.</summary>
 		private static void DestroyNow(Object o)
 		{
-			if (o is GameObject go)
+			GameObject go = (GameObject)o;
+			foreach (GameObject g in Tree(go))
 			{
-				foreach (GameObject g in Tree(go))
-				{
-					g.destroyed = true;
-					foreach (Component c in g.components) { c.destroyed = true; }
-					objects.Remove(g);
-				}
-				go.transform.parent = null;
+				g.destroyed = true;
+				foreach (Component c in g.components) { c.destroyed = true; }
+				objects.Remove(g);
 			}
-			else if (o is Component c)
-			{
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-			}
+			go.transform.parent = null;
 		}
 
 		internal static IEnumerable<GameObject> Tree(GameObject root)
