@@ -1,4 +1,5 @@
-// The host's commands: taps (SendMessage), keys, drags, the motion controller, waits and show.
+// The host's commands: taps (SendMessage), keys, drags, the motion controller and SDK, saved
+// prefs, waits and show.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -26,6 +27,12 @@ namespace Example
 				case "key":
 					Engine.PressKey(Enum.Parse<KeyCode>(rest));
 					return 0;
+				case "motion" when words[1] == "sdk":
+					MotionSdkLib.mLoadingStatus = int.Parse(words[2], CultureInfo.InvariantCulture);
+					return 0;
+				case "motion" when words[1] == "turn":
+					MotionSdkLib.landscapeLeft = words[2] == "left";
+					return 0;
 				case "motion":
 					MotionSdkLib.mIsConnected = rest != "off";
 					if (MotionSdkLib.mIsConnected)
@@ -33,6 +40,9 @@ namespace Example
 						MotionSdkLib.x = float.Parse(words[1], CultureInfo.InvariantCulture);
 						MotionSdkLib.y = float.Parse(words[2], CultureInfo.InvariantCulture);
 					}
+					return 0;
+				case "pref":
+					PlayerPrefs.SetString(words[1], string.Join(" ", words.Skip(2)));
 					return 0;
 				case "drag":
 					float value = float.Parse(words.Last(), CultureInfo.InvariantCulture);

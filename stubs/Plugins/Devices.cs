@@ -7,7 +7,14 @@ using UnityEngine;
 public class GvrViewer
 {
 	public static GvrViewer Instance { get; } = new GvrViewer();
-	public bool VRModeEnabled { get; set; }
+	private bool vrMode;
+
+	/// <summary>What the phone shows: printed when it changes.</summary>
+	public bool VRModeEnabled
+	{
+		get { return vrMode; }
+		set { if (value != vrMode) { Debug.Log("GvrViewer.VRModeEnabled " + value); } vrMode = value; }
+	}
 	public int recenterCount { get; private set; }
 
 	public void Recenter() { recenterCount++; }
@@ -50,7 +57,7 @@ public class MediaPlayerCtrl : MonoBehaviour
 	public float volume = 1;
 	public string loaded;
 	public event VideoFirstFrameReady OnVideoFirstFrameReady;
-	private MEDIAPLAYER_STATE state = MEDIAPLAYER_STATE.NOT_READY;
+	private MEDIAPLAYER_STATE current = MEDIAPLAYER_STATE.NOT_READY;
 	private int position;
 
 	void Start()
@@ -61,10 +68,10 @@ public class MediaPlayerCtrl : MonoBehaviour
 	/// <summary>An empty address can't be played: the player goes to ERROR.</summary>
 	public void Load(string strFileName)
 	{
+		Debug.Log("MediaPlayerCtrl.Load " + strFileName);
 		loaded = strFileName;
 		state = string.IsNullOrEmpty(strFileName) ? MEDIAPLAYER_STATE.ERROR : MEDIAPLAYER_STATE.READY;
 		position = 0;
-		Debug.Log("MediaPlayerCtrl.Load " + strFileName);
 		if (m_bAutoPlay) { Play(); }
 	}
 
@@ -99,6 +106,13 @@ public class MediaPlayerCtrl : MonoBehaviour
 	public int GetSeekPosition() { return position; }
 
 	public MEDIAPLAYER_STATE GetCurrentState() { return state; }
+
+	/// <summary>What the phone shows: printed when it changes.</summary>
+	private MEDIAPLAYER_STATE state
+	{
+		get { return current; }
+		set { if (value != current) { Debug.Log("MediaPlayerCtrl " + name + " " + value); } current = value; }
+	}
 
 	void Update()
 	{

@@ -1,5 +1,6 @@
 // Stand-in for the YouTube link resolver plug-in (YoutubeUnity): asks the video's watch page
-// (blocking, through Stubs.Net) for its streams and picks one by height.
+// (blocking, through Stubs.Net) for its streams and picks one by height; a video without
+// a watch page (404, or no id) has no stream.
 using System.Linq;
 using System.Text.Json;
 using System.Text.RegularExpressions;
@@ -25,8 +26,10 @@ namespace YoutubeUnity
 		{
 			Match m = Regex.Match(urlOrId ?? string.Empty, @"(?:v=|youtu\.be/)([\w-]+)");
 			string id = m.Success ? m.Groups[1].Value : urlOrId;
-			string page = Stubs.Net.Client.GetStringAsync(Stubs.Net.Resolve("https://www.youtube.com/watch?v=" + id)).GetAwaiter().GetResult();
-			using JsonDocument doc = JsonDocument.Parse(page);
+			if (string.IsNullOrEmpty(id)) { return new (int, string)[0]; }
+			using System.Net.Http.HttpResponseMessage reply = Stubs.Net.Client.GetAsync(Stubs.Net.Resolve("https://www.youtube.com/watch?v=" + id)).GetAwaiter().GetResult();
+			if (!reply.IsSuccessStatusCode) { return new (int, string)[0]; }
+			using JsonDocument doc = JsonDocument.Parse(reply.Content.ReadAsStringAsync().GetAwaiter().GetResult());
 			return doc.RootElement.GetProperty("streams").EnumerateArray()
 				.Select(s => (s.GetProperty("height").GetInt32(), s.GetProperty("url").GetString())).ToArray();
 		}

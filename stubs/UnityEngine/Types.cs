@@ -95,7 +95,14 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static ScreenOrientation orientation { get; set; }
+		private static ScreenOrientation current;
+
+		/// <summary>What the phone shows: printed when it changes.</summary>
+		public static ScreenOrientation orientation
+		{
+			get { return current; }
+			set { if (value != current) { Debug.Log("Screen.orientation " + value); } current = value; }
+		}
 	}
 
 	public static class PlayerPrefs
