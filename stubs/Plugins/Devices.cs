@@ -7,13 +7,11 @@ using UnityEngine;
 public class GvrViewer
 {
 	public static GvrViewer Instance { get; } = new GvrViewer();
-	private bool vrMode;
-
 	/// <summary>What the phone shows: printed when it changes.</summary>
 	public bool VRModeEnabled
 	{
-		get { return vrMode; }
-		set { if (value != vrMode) { Debug.Log("GvrViewer.VRModeEnabled " + value); } vrMode = value; }
+		get;
+		set { if (value != field) { Debug.Log("GvrViewer.VRModeEnabled " + value); } field = value; }
 	}
 	public int recenterCount { get; private set; }
 
@@ -57,7 +55,6 @@ public class MediaPlayerCtrl : MonoBehaviour
 	public float volume = 1;
 	public string loaded;
 	public event VideoFirstFrameReady OnVideoFirstFrameReady;
-	private MEDIAPLAYER_STATE current = MEDIAPLAYER_STATE.NOT_READY;
 	private int position;
 
 	void Start()
@@ -110,9 +107,9 @@ public class MediaPlayerCtrl : MonoBehaviour
 	/// <summary>What the phone shows: printed when it changes.</summary>
 	private MEDIAPLAYER_STATE state
 	{
-		get { return current; }
-		set { if (value != current) { Debug.Log("MediaPlayerCtrl " + name + " " + value); } current = value; }
-	}
+		get;
+		set { if (value != field) { Debug.Log("MediaPlayerCtrl " + name + " " + value); } field = value; }
+	} = MEDIAPLAYER_STATE.NOT_READY;
 
 	void Update()
 	{

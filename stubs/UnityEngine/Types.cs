@@ -95,13 +95,11 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		private static ScreenOrientation current;
-
 		/// <summary>What the phone shows: printed when it changes.</summary>
 		public static ScreenOrientation orientation
 		{
-			get { return current; }
-			set { if (value != current) { Debug.Log("Screen.orientation " + value); } current = value; }
+			get;
+			set { if (value != field) { Debug.Log("Screen.orientation " + value); } field = value; }
 		}
 	}
 
