@@ -370,6 +370,7 @@ public class CtrDeviceMain : MonoBehaviour {
                 strURL = strURL.Replace("maxresdefault.jpg", "mqdefault.jpg");
             }
 
+            www.Dispose();
             www = new WWW(strURL);
             yield return www;
         }
@@ -543,6 +544,7 @@ public class CtrDeviceMain : MonoBehaviour {
             obj_LiveTVMenu.SetActive(false);
         }
         Debug.Log("Current Mode : " + PlayerPrefs.GetString("SelectedCategory"));
+        isChangedCategory = true;
         StartCoroutine(btn_BackgroundForSideMenu());
         obj_NGUIMainScrollView.GetComponent<UIScrollView>().enabled = true;
     }

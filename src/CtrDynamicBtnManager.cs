@@ -96,6 +96,6 @@ public class CtrDynamicBtnManager : MonoBehaviour {
         yield return call;
         Debug.Log("Added ViewCount!");
         Debug.Log(call.text);
-
+        call.Dispose();
     }
 }

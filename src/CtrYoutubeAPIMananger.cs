@@ -93,6 +93,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 	public GameObject m_ScrollBar;
 
 	private int accumulatedZero;
+	private bool isAddingListItem = false;
 	private int currentPosition = 0;
 	private const int addPositionX = -708;
 
@@ -177,8 +178,8 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 
 				if (accumulatedZero > 10)
 				{
-					// The count restarts after firing, so staying at the end keeps requesting
-					// every 11 frames.
+					// The count restarts after firing, so staying at the end asks again every 11
+					// frames. btn_AddItem sends nothing while an append is still pending.
 					accumulatedZero = 0;
 
 					// The busy indicator is not shown over the detail view, but the load still
@@ -708,8 +709,10 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 	/// </summary>
 	private IEnumerator VideoSearchV3OnlyForAddListItem(string url)
 	{
+		isAddingListItem = true;
 		WWW call = new WWW(url);
 		yield return call;
+		isAddingListItem = false;
 
 		JSONNode youtubeReturn = JSON.Parse(call.text);
 
@@ -947,6 +950,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 		if (type.Equals("LiveTV"))
 		{
 			current_MenuLink = "LIVE_TV_CHANNEL_ID";
+			isRssVideoType = false;
 			refresh_YoutubeV3Call();
 
 			yield break;
@@ -954,6 +958,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 		else if (type.Equals("ZenvariaTV"))
 		{
 			current_MenuLink = "MAIN_TV_CHANNEL_ID";
+			isRssVideoType = false;
 			refresh_YoutubeV3Call();
 
 			yield break;
@@ -1005,7 +1010,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 		// VR has three menu slots; the device view fills one slot per category.
 		if (isVRMode)
 		{
-			showMaxMenuCount = 3;
+			showMaxMenuCount = Math.Min(3, serverReturn.Count);
 		}
 		else
 		{
@@ -1066,6 +1071,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
         if (type.Equals("LiveTV"))
         {
             current_MenuLink = "LIVE_TV_CHANNEL_ID";
+            isRssVideoType = false;
             refresh_YoutubeV3Call();
 
             yield break;
@@ -1073,6 +1079,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
         else if (type.Equals("ZenvariaTV"))
         {
             current_MenuLink = "MAIN_TV_CHANNEL_ID";
+            isRssVideoType = false;
             refresh_YoutubeV3Call();
 
             yield break;
@@ -1118,7 +1125,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
         
         if (isVRMode)
         {
-            showMaxMenuCount = 3;
+            showMaxMenuCount = Math.Min(3, serverReturn.Count);
         }
         else 
         {
@@ -1244,7 +1251,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
             obj_SideNavigation_StaticMenuTitleList[2].transform.localPosition = new Vector3(20, obj_sideObj_CurrentHeight + -60, 0);
             obj_sideObj_CurrentHeight += -60;
             
-            for (int i = 0; i < obj_SideNavigation_VRMenuList.Length; i++)
+            for (int i = 0; i < obj_SideNavigation_TwoDMenuList.Length; i++)
             {
                 if (i < serverReturn.Count)
                 {
@@ -1632,6 +1639,12 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
     //ScrollList - Add ListItem
     public void btn_AddItem()
 	{
+		// One append at a time, so the next one continues from the page this one brings.
+		if (isAddingListItem)
+		{
+			return;
+		}
+
 		if (PlayerPrefs.GetString("SelectedCategory").Contains("360Contents") || isRssVideoType)
 		{
 			btn_Add360Item_from_Server();
@@ -1654,6 +1667,12 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 	{
 		Debug.Log("Called more 360Contents Item!");
 
+		// The last page reported by the server has been appended already.
+		if (contentsPage_360 >= contentsMaxPage_360)
+		{
+			return;
+		}
+
 		// Endless scroll advances the same page counter that the prev/next buttons use.
 		string url = ServerRequestBasicURL + "getNews.php?page=" + ++contentsPage_360 + "&cate=" + current_MenuLink;
 
@@ -1669,8 +1688,10 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
     //ScrollList - Add ListItem search contents only
     private IEnumerator searchOnlyForAddListContents360(string url)
 	{
+		isAddingListItem = true;
 		WWW call = new WWW(url);
 		yield return call;
+		isAddingListItem = false;
 	
 		JSONNode serverReturn = JSON.Parse(call.text);
 		serverReturn = serverReturn["list"];

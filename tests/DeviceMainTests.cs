@@ -102,9 +102,13 @@ namespace Tests
 			Assert.Equal("샘플TV LIVE", TextOf("Button_Live/Text"));
 			Tap("CtrDeviceMain btn_SelectedZenvariaTV");
 			Assert.Equal("ZENVARIA TV", TextOf("Button_Live/Text"));
+			Tap("Item01 btn_SelectedContents");
+			Frames(1 / 60f);
 			Tap("CtrDeviceMain btn_Selected2DPhoto");
+			Frames(1 / 60f);
 			Assert.Equal("2DPhoto", PlayerPrefs.GetString("SelectedCategory"));
-			Assert.False(Active("LiveTVMenu"));
+			Assert.False(Active("LiveTVMenu") || Active("RootDetailView"));
+			Assert.True(Active("RootContentsList"));
 			Tap("CtrDeviceMain btn_Selected2DVideo");
 			Assert.Equal("2DVideo", PlayerPrefs.GetString("SelectedCategory"));
 			Tap("CtrYoutubeAPIMananger MenuV3Call LiveTV");
@@ -132,6 +136,10 @@ namespace Tests
 			Tap("CtrYoutubeAPIMananger refresh_YoutubeV3Call");
 			Until(() => Label("Item01") == "스포츠 영상 1");
 			Assert.False(Obj("Item08").activeSelf);
+			// A fixed channel after an RSS category is searched on YouTube.
+			Tap("Menu03 btn_SelectedCategory");
+			Tap("CtrYoutubeAPIMananger MenuV3Call LiveTV");
+			Until(() => Label("Item01") == "라이브 TV 영상 1");
 		}
 
 		[Fact]
@@ -213,6 +221,26 @@ namespace Tests
 			Assert.Equal("VR 뉴스 소식 11", root.GetChild(10).Find("UILabel").GetComponent<UILabel>().text);
 			Assert.True(root.GetChild(11).Find("Texture_Photo").gameObject.activeSelf);
 			Until(() => root.GetChild(19).Find("Texture").GetComponent<UITexture>().mainTexture.width == 320);
+			// The last page ends the appends, and the page count stays where the list is.
+			Tap("drag Scroll Bar 1");
+			Until(() => root.childCount == 25);
+			Frames(1f);
+			Tap("CtrYoutubeAPIMananger btn_PrevPage");
+			Until(() => Label("Item01") == "VR 뉴스 소식 11");
+		}
+
+		[Fact]
+		public void D6_ChannelScrollHeldAtEnd_AppendsEachPageOnce()
+		{
+			Load("01_DeviceMain", "SelectedCategory", "2DVideo");
+			Until(() => Label("Item01") == "뉴스 영상 1");
+			Transform root = Obj("ScrollRoot").transform;
+			Tap("drag Scroll Bar 1");
+			Frames(1f);
+			Until(() => root.childCount >= 13);
+			System.Threading.Thread.Sleep(300);
+			Frames(0.2f);
+			Assert.Equal(13, root.childCount);
 		}
 
 		[Fact]
