@@ -216,6 +216,12 @@ public class CtrVRMain : MonoBehaviour {
 			return;
 		}
 
+		// The indicator stays on while a lookup runs. A second lookup would resolve the stream
+		// link that the first one stored, so the press is ignored until then.
+		if (obj_busyIndicator.activeSelf) {
+			return;
+		}
+
 		obj_busyIndicator.SetActive(true);
 
 		selectedViewMode = "03_Space_2DVideo";
@@ -241,6 +247,10 @@ public class CtrVRMain : MonoBehaviour {
 		if (!PlayerPrefs.GetString ("SelectedCategory").Contains ("360Contents")) {
 						return;
 				} 
+
+		if (obj_busyIndicator.activeSelf) {
+			return;
+		}
 
 		obj_busyIndicator.SetActive(true);
 

@@ -108,6 +108,9 @@ namespace Tests
 			Assert.False(Active("BusyIndicator"));
 			Tap("CtrVRMain btn_3DVideo");
 			Assert.True(Active("BusyIndicator"));
+			// A second press while the first link is resolved changes nothing.
+			System.Threading.SpinWait.SpinUntil(() => CtrVRMain.accessCalledVideoLink?.EndsWith(".mp4") == true, 5000);
+			Tap("CtrVRMain btn_3DVideo");
 			Until(() => Stubs.Engine.SceneName == "03_Space_360Video");
 			Assert.Equal("https://rr1.videocdn.example/videoplayback/vid002/720.mp4", CtrVRMain.accessCalledVideoLink);
 			Assert.Equal("https://www.youtube.com/watch?v=vid002", CtrVRMain.accessNativeVideoLink);
