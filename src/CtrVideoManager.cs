@@ -114,14 +114,21 @@ public class CtrVideoManager : MonoBehaviour {
 		//강제 stop 을 방지하기 위함
 		yield return new WaitForEndOfFrame ();
 		yield return new WaitForSeconds (1f);
+		MediaPlayerCtrl player = video [0].activeInHierarchy ? scrMedia : scrMedia_forDevice;
 		//구동중인 시간 저장
-		int time = scrMedia.GetSeekPosition ();
+		int time = player.GetSeekPosition ();
 		//화질변경으로 강제 스톱
-		scrMedia.Stop ();
-		scrMedia.UnLoad ();
+		player.Stop ();
+		player.UnLoad ();
 		//화질 변경 후 로딩
-		scrMedia.Load(YoutubeVideo.Instance.RequestVideo(
+		player.Load(YoutubeVideo.Instance.RequestVideo(
 			CtrVRMain.accessNativeVideoLink, 360));
+		// Once loaded, playback goes on from the saved time.
+		while (player.GetCurrentState () == MediaPlayerCtrl.MEDIAPLAYER_STATE.NOT_READY) {
+			yield return null;
+		}
+		player.SeekTo (time);
+		obj_BusyIndicator.SetActive (false);
 	}
 
 	private void OnFirstFrameReady() {

@@ -57,6 +57,8 @@ namespace Tests
 			Tap("CtrVideoManager btn_otherQualityVideoStart");
 			Assert.True(Active("BusyIndicator"));
 			Until(() => Player("Video360").loaded == "https://rr1.videocdn.example/videoplayback/vid002/360.mp4");
+			Assert.InRange(Player("Video360").GetSeekPosition(), 1000, 1200);
+			Assert.False(Active("BusyIndicator"));
 		}
 
 		[Fact]
@@ -71,6 +73,10 @@ namespace Tests
 			Tap("drag VolumeSlider 0.5");
 			Assert.Equal(0.5f, Player("Video2D").volume);
 			Assert.Equal(1, Player("Video360").volume);
+			CtrVRMain.accessNativeVideoLink = "https://www.youtube.com/watch?v=vid002";
+			Tap("CtrVideoManager btn_otherQualityVideoStart");
+			Until(() => Player("Video2D").loaded == "https://rr1.videocdn.example/videoplayback/vid002/360.mp4");
+			Assert.Null(Player("Video360").loaded);
 		}
 
 		[Fact]

@@ -102,6 +102,8 @@ public class MediaPlayerCtrl : MonoBehaviour
 
 	public int GetSeekPosition() { return position; }
 
+	public void SeekTo(int iSeek) { position = iSeek; }
+
 	public MEDIAPLAYER_STATE GetCurrentState() { return state; }
 
 	/// <summary>What the phone shows: printed when it changes.</summary>
