@@ -143,12 +143,12 @@ public class CtrDeviceMain : MonoBehaviour {
         // match the one set there.
         if (PlayerPrefs.GetString("SelectedCategory").Contains("LiveTV"))
         {
-            obj_LiveTVMenu.transform.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "샘플TV LIVE";
+            obj_LiveTVMenu.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "샘플TV LIVE";
             obj_LiveTVMenu.SetActive(true);
         }
         else if (PlayerPrefs.GetString("SelectedCategory").Contains("ZenvariaTV"))
         {
-            obj_LiveTVMenu.transform.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "ZENVARIA TV";
+            obj_LiveTVMenu.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "ZENVARIA TV";
             obj_LiveTVMenu.SetActive(true);
         }
         // Highlights the first main tab on entry.
@@ -382,7 +382,7 @@ public class CtrDeviceMain : MonoBehaviour {
         if (idx != -1)
         {
             obj_ContentsList[idx].GetComponent<UITexture>().mainTexture = texture;
-            ((Texture)obj_ContentsList[idx].GetComponent<UITexture>().mainTexture).name = "0" + (idx + 1).ToString();
+            obj_ContentsList[idx].GetComponent<UITexture>().mainTexture.name = "0" + (idx + 1).ToString();
         }
         else
         {
@@ -520,7 +520,7 @@ public class CtrDeviceMain : MonoBehaviour {
     {
         PlayerPrefs.SetString("SelectedCategory", "LiveTV");
         Debug.Log("Current Mode : " + PlayerPrefs.GetString("SelectedCategory"));
-        obj_LiveTVMenu.transform.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "샘플TV LIVE";
+        obj_LiveTVMenu.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "샘플TV LIVE";
         obj_LiveTVMenu.SetActive(true);
         isChangedCategory = true;
         StartCoroutine(btn_BackgroundForSideMenu());
@@ -531,7 +531,7 @@ public class CtrDeviceMain : MonoBehaviour {
         PlayerPrefs.SetString("SelectedCategory", "ZenvariaTV");
         Debug.Log("Current Mode : " + PlayerPrefs.GetString("SelectedCategory"));
         obj_LiveTVMenu.SetActive(true);
-        obj_LiveTVMenu.transform.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "ZENVARIA TV";
+        obj_LiveTVMenu.transform.Find("Button_Live").Find("Text").GetComponent<Text>().text = "ZENVARIA TV";
         isChangedCategory = true;
         StartCoroutine(btn_BackgroundForSideMenu());
         obj_NGUIMainScrollView.GetComponent<UIScrollView>().enabled = true;

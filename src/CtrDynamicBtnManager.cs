@@ -21,11 +21,11 @@ public class CtrDynamicBtnManager : MonoBehaviour {
     {
         // Ignores taps while the side menu background is up, so a tap through the open menu does
         // not open a detail.
-        if (GameObject.Find("SideMenuGroup").transform.transform.Find("Image_SideBackground").gameObject.activeInHierarchy)
+        if (GameObject.Find("SideMenuGroup").transform.Find("Image_SideBackground").gameObject.activeInHierarchy)
         {
             return;
         }
-        CtrDeviceMain.accessSelectedDetailName = ((Texture)this.gameObject.transform.Find("Texture").GetComponent<UITexture>().mainTexture).name;
+        CtrDeviceMain.accessSelectedDetailName = this.gameObject.transform.Find("Texture").GetComponent<UITexture>().mainTexture.name;
         CtrDeviceMain.accessSelectedDetailName = this.gameObject.GetComponent<CtrEachContentsInfo>().contents_ThumbnailsURL;
         CtrDeviceMain.accessSelectedDetailTitle = this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Title;
         CtrDeviceMain.accessSelectedDetailDate = this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Date;
@@ -56,9 +56,9 @@ public class CtrDynamicBtnManager : MonoBehaviour {
         }
         CtrDeviceMain.accessIsVideoOrPhoto = "1";
 
-        PlayerPrefs.SetString("ShareTitle", (this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Title));
-        PlayerPrefs.SetString("ShareURL", (this.gameObject.GetComponent<CtrEachContentsInfo>().contents_FullURL));
-        PlayerPrefs.SetString("VideoID", (this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Id));
+        PlayerPrefs.SetString("ShareTitle", this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Title);
+        PlayerPrefs.SetString("ShareURL", this.gameObject.GetComponent<CtrEachContentsInfo>().contents_FullURL);
+        PlayerPrefs.SetString("VideoID", this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Id);
 
 		Debug.Log("Selected VideoName : " + this.gameObject.GetComponent<CtrEachContentsInfo>().contents_Id);
     }
