@@ -87,10 +87,10 @@ public class CtrDynamicBtnManager : MonoBehaviour {
     /// <summary>
     /// The seq is appended as given: "42" requests addCnt.php?seq=42. The response is only logged.
     /// </summary>
-    private IEnumerator addViewCount(string pUrl)
+    private IEnumerator addViewCount(string seq)
     {
         string url = CtrYoutubeAPIMananger.accessServerRequestBasicURL + "addCnt.php?seq=";
-        url += pUrl;
+        url += seq;
         Debug.Log("Call ViewSeqURL : " + url);
         WWW call = new WWW(url);
         yield return call;

@@ -72,11 +72,11 @@ public class CtrVRMain : MonoBehaviour {
 
 	#region Calibration_Timer
 	/// <summary>
-	/// ResetPopup sets flag, and Update hides the reset calibration button once timer passes
+	/// ResetPopup sets isResetCalibShown, and Update hides the reset calibration button once timer passes
 	/// waitingTime seconds.
 	/// </summary>
 	private float timer = 0.0f;
-	private bool flag = false;
+	private bool isResetCalibShown = false;
 
 	//인식 시간 ( 1 초 )
 	private float pTime = 0.0f;
@@ -126,13 +126,13 @@ public class CtrVRMain : MonoBehaviour {
 
 		// timer adds deltaTime each frame. With waitingTime 1 at 60 fps, the button hides on about
 		// the 61st frame.
-		if (flag) {
+		if (isResetCalibShown) {
 			timer += Time.deltaTime;
 			Debug.Log(timer);
 			if (timer > waitingTime) {
 				obj_ResetCalib.SetActive(false);
 				timer = 0;
-				flag = false;
+				isResetCalibShown = false;
 			}
 		}
 
@@ -410,7 +410,7 @@ public class CtrVRMain : MonoBehaviour {
 
 	public void ResetPopup() {
 		// Update hides the button again after waitingTime seconds.
-		flag = true;
+		isResetCalibShown = true;
 		obj_ResetCalib.SetActive(true);
 	}
 }

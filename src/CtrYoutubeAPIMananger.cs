@@ -813,7 +813,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 	/// page 2 shows 3-5 and page 3 shows 6-7 (maxCount 8 - 6 = 2). Next on page 3 stops because 8
 	/// &lt;= 3 * 3.
 	/// </summary>
-	public IEnumerator VRMenuSearchForPage(int Token)
+	public IEnumerator VRMenuSearchForPage(int direction)
 	{
 		string url = ServerRequestBasicURL + "getCategories.php?type=" + current_MenuForVR;
 		WWW call = new WWW(url);
@@ -831,7 +831,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 		}
 
 		Debug.Log("ServerMenu Count : " + serverReturn.Count);
-		if (Token == -1)
+		if (direction == -1)
 		{
 			if (current_VRMenuPage == 1)
 			{
@@ -840,7 +840,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 				yield break;
 			}
 		}
-		else if (Token == 1)
+		else if (direction == 1)
 		{
 			if (serverReturn.Count <= (3 * current_VRMenuPage))
 			{
@@ -849,7 +849,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 			}
 		}
 
-		if (Token == 1)
+		if (direction == 1)
 		{
 			current_VRMenuPage++;
 		}
@@ -869,7 +869,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 			maxCount = 3 * current_VRMenuPage;
 		}
 
-		if (Token == -1)
+		if (direction == -1)
 		{
 			// Going back always lands on an earlier page, and earlier pages are always full, so
 			// this shows three slots without checking the count.
@@ -1849,7 +1849,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 		}
 
 		bool isExist = false;
-		string pMenuTitle = string.Empty;
+		string pMenuId = string.Empty;
 		for (int i = 0; i < serverReturn.Count; i++)
 		{
 			// RSS video menus and 360 menus are identified by seq, other video menus by
@@ -1858,14 +1858,14 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 
 			if (PlayerPrefs.GetString("SelectedCategory").Contains("360Contents") || strRssVideoType.Equals("1"))
 			{
-				pMenuTitle = serverReturn[i]["seq"];
+				pMenuId = serverReturn[i]["seq"];
 			}
 			else
 			{
-				pMenuTitle = serverReturn[i]["youtube_id"];
+				pMenuId = serverReturn[i]["youtube_id"];
 			}
 
-			if (pMenuTitle.Equals(menuName))
+			if (pMenuId.Equals(menuName))
 			{
 				isExist = true;
 				break;
