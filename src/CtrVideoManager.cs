@@ -46,21 +46,17 @@ public class CtrVideoManager : MonoBehaviour {
 		//Time
 		if (text_EntireTime.GetComponent<Text> ().text == "0 : 0") {
 			if (video [0].activeInHierarchy) {
-				text_EntireTime.GetComponent<Text>().text = (scrMedia.GetDuration()).ToString();
+				text_EntireTime.GetComponent<Text>().text = scrMedia.GetDuration().ToString();
 				int player_EntireTime = scrMedia.GetDuration() / 1000;			//(Millisecond) So final will converted to second instead of milliseconds ( Devided by 1000 )
-				string text;
 				int playerMin = player_EntireTime / 60;
-				text = playerMin.ToString() + " : " + (player_EntireTime % 60).ToString();
 				
-				text_EntireTime.GetComponent<Text>().text = text;
+				text_EntireTime.GetComponent<Text>().text = playerMin.ToString() + " : " + (player_EntireTime % 60).ToString();
 			} else {
-				text_EntireTime.GetComponent<Text>().text = (scrMedia_forDevice.GetDuration()).ToString();
+				text_EntireTime.GetComponent<Text>().text = scrMedia_forDevice.GetDuration().ToString();
 				int player_EntireTime = scrMedia_forDevice.GetDuration() / 1000;			//(Millisecond) So final will converted to second instead of milliseconds ( Devided by 1000 )
-				string text;
 				int playerMin = player_EntireTime / 60;
-				text = playerMin.ToString() + " : " + (player_EntireTime % 60).ToString();
 				
-				text_EntireTime.GetComponent<Text>().text = text;
+				text_EntireTime.GetComponent<Text>().text = playerMin.ToString() + " : " + (player_EntireTime % 60).ToString();
 			}
 		}
 	}

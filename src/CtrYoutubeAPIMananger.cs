@@ -998,8 +998,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 			// extra one. For 5 categories: 350 + 2 * 115 = 580.
 			if (serverReturn.Count > 3)
 			{
-				int addValue = 0;
-				addValue = 350 + ((serverReturn.Count - 3) * addPosition_Menu);
+				int addValue = 350 + ((serverReturn.Count - 3) * addPosition_Menu);
 
 				menuScrollView_ContentRoot.GetComponent<RectTransform>().sizeDelta = new Vector2(addValue, 0);
 			}
@@ -1218,7 +1217,7 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
             
             // The first static title sits at -30. The 360 items then follow from -60 in steps of
             // -30.
-            obj_SideNavigation_StaticMenuTitleList[0].transform.localPosition = new Vector3(34, -30 /*(min 20 max 40 addHeight:30)*/, 0);
+            obj_SideNavigation_StaticMenuTitleList[0].transform.localPosition = new Vector3(34, addHeight_SideMenuItem /*(min 20 max 40 addHeight:30)*/, 0);
             
             for (int i = 0; i < obj_SideNavigation_VRMenuList.Length; i++)
             {
@@ -1490,12 +1489,9 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 				obj_PageList[idx - 1].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("CurruntSelectedMenuAndPage/360_page_on");
 			}
 
-			int addMaxCount = 6;
-			addMaxCount = maxresults;
-
 			if (isVRMode)
 			{
-				url += "&count=" + addMaxCount;
+				url += "&count=" + maxresults;
 			}
 
 			// A single-string call binds to the overload without the optional page token, because
@@ -1587,12 +1583,9 @@ public class CtrYoutubeAPIMananger : MonoBehaviour
 				obj_PageList[idx - 1].GetComponent<Image>().overrideSprite = Resources.Load<Sprite>("CurruntSelectedMenuAndPage/360_page_on");
 			}
 
-			int addMaxCount = 6;
-			addMaxCount = maxresults;
-
 			if (isVRMode)
 			{
-				url += "&count=" + addMaxCount;
+				url += "&count=" + maxresults;
 			}
 
 			Debug.Log(url);
