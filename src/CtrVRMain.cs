@@ -72,8 +72,8 @@ public class CtrVRMain : MonoBehaviour {
 
 	#region Calibration_Timer
 	/// <summary>
-	/// ResetPopup sets isResetCalibShown, and Update hides the reset calibration button once timer passes
-	/// waitingTime seconds.
+	/// ResetPopup sets isResetCalibShown, and Update hides the reset calibration button once timer
+	/// passes waitingTime seconds.
 	/// </summary>
 	private float timer = 0.0f;
 	private bool isResetCalibShown = false;
